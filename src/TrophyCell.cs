@@ -56,4 +56,9 @@ public class TrophyCell : MonoBehaviour
             }
         }
     }
+
+    public void OpenTrophy()
+    {
+        GameObject.Find("Trophy Detail Panel").GetComponent<TrophyDetailPanel>().ConfigureForTrophy(LastTrophy, trophyFontImage);
+    }
 }

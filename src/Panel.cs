@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Panel : MonoBehaviour
+{
+    protected virtual void Awake()
+    {
+    }
+}

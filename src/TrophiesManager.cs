@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds every trophy of the game, set in the scene.
+/// </summary>
+public class TrophiesManager : Singleton<TrophiesManager>
+{
+    public Trophy[] AllTrophies;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UITransitionSizeAnimator : UITransitionAnimator
+{
+    public Vector2 onscreenSize;
+    public Vector2 offscreenSize;
+}

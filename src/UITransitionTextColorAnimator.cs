@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UITransitionTextColorAnimator : UITransitionAnimator
+{
+    public Color onscreenColor;
+    public Color offscreenColor;
+}
