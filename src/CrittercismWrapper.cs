@@ -54,7 +54,7 @@ public class CrittercismWrapper : IErrorReporter
         // Metadata is sent only when there is at least one pair.
         if (keys.Count > 0)
         {
-            if (keys.Count.Equals(values.Count))
+            if (keys.Count == values.Count)
             {
                 Crittercism.SetMetadata(keys.ToArray(), values.ToArray());
             }
