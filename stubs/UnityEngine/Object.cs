@@ -220,9 +220,12 @@ namespace UnityEngine
                 return;
             }
             live = !live;
-            foreach (Component c in live ? components.ToArray() : new Component[0])
+            if (live)
             {
-                Wake(c);
+                foreach (Component c in components.ToArray())
+                {
+                    Wake(c);
+                }
             }
             foreach (Transform child in transform.children.ToArray())
             {
